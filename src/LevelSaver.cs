@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.IO;
+
+public class LevelSaver : MonoBehaviour {
+
+	// Use this for initialization
+	static int counter = 0;
+	static string masterData;
+
+	void Start () {
+		Invoke ("Work", 0.5f);
+	}
+
+	void Work(){
+		Debug.Log ("Solving Level:" + counter);
+		BrainOfGame b = GameObject.Find ("Board").GetComponent<BrainOfGame> ();
+
+		GameObject saver = GameObject.FindGameObjectWithTag ("Saver");
+		int rows = saver.GetComponent<SaveLevelInformation> ().numOfRows;
+		int column = saver.GetComponent<SaveLevelInformation> ().numOfColumns;
+		int startPos = saver.GetComponent<SaveLevelInformation> ().startingPosition;
+		int blockedLength = saver.GetComponent<SaveLevelInformation> ().blockedNodes.Length;
+		List<int> toSend = new List<int>();
+		for (int i = 0; i < blockedLength; i++) {
+			toSend.Add (saver.GetComponent<SaveLevelInformation> ().blockedNodes [i]);
+		}
+
+
+
+		string cv = "\"" + rows + "," + column + "," + startPos;
+		for (int i = 0; i < blockedLength; i++) {
+			cv += "," + toSend [i].ToString ();
+		}
+		cv += "\",";
+		masterData += cv + "\n";
+		counter++;
+		if (counter == 160) {
+			System.IO.File.WriteAllText(@"C:\Users\Fenravel\FindAWayLevel_0.txt", masterData);
+            Debug.Log ("Complete");
+		}
+		b.LoadNextLevel ();
+	}
+}
