@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine.Analytics;
 
 public class AnalyticsTracker {
 
@@ -38,11 +39,13 @@ public class AnalyticsTracker {
 	}
 
 	/// <summary>
-	/// These helpers only build parameter dictionaries and send nothing.
+	/// Each helper sends its event under its AnalyticsEventName, with its parameters where it has
+	/// them.
 	/// </summary>
 	public static void levelStarted(int levelNumber){
 		Dictionary<string, object> dict = new Dictionary<string, object>();
 		dict.Add(AnalyticsEventParameter.LEVEL_NUMBER,levelNumber);
+		Analytics.CustomEvent(AnalyticsEventName.LEVEL_START, dict);
 	}
 
 	public static void levelEnd(int levelNumber,int timeSpent,string levelEndMethod){
@@ -50,6 +53,7 @@ public class AnalyticsTracker {
 		dict.Add(AnalyticsEventParameter.LEVEL_NUMBER,levelNumber);
 		dict.Add(AnalyticsEventParameter.TIME_SPENT,timeSpent);
 		dict.Add(AnalyticsEventParameter.LEVEL_END_METHOD,levelEndMethod);
+		Analytics.CustomEvent(AnalyticsEventName.LEVEL_END, dict);
 
 		// Levels 159, 319, 479 and 639 are treated as the last level of worlds 0 to 3.
 		if (levelNumber == 159)
@@ -65,6 +69,7 @@ public class AnalyticsTracker {
 	public static void worldCompleted(int worldNumber){
 		Dictionary<string, object> dict = new Dictionary<string, object>();
 		dict.Add(AnalyticsEventParameter.WORLD_NUMBER,worldNumber);
+		Analytics.CustomEvent(AnalyticsEventName.WORLD_COMPLETED, dict);
 		// World 3 is the last one, so finishing it also counts as finishing the game.
 		if(worldNumber == 3)
 			gameCompleted ();
@@ -72,29 +77,36 @@ public class AnalyticsTracker {
 	}
 
 	public static void gameCompleted() {
+		Analytics.CustomEvent(AnalyticsEventName.GAME_COMPLETED);
 	}
 
 	public static void inHouseBannerShowed(string adName){
 		Dictionary<string, object> dict = new Dictionary<string, object>();
 		dict.Add(AnalyticsEventParameter.IN_HOUSE_BANNER_NAME,adName);
+		Analytics.CustomEvent(AnalyticsEventName.IN_HOUSE_BANNER_SHOWED, dict);
 	}
 
 	public static void inHouseBannerClicked(string adName){
 		Dictionary<string, object> dict = new Dictionary<string, object>();
 		dict.Add(AnalyticsEventParameter.IN_HOUSE_BANNER_NAME,adName);
+		Analytics.CustomEvent(AnalyticsEventName.IN_HOUSE_BANNER_CLICKED, dict);
 	}
 
 	public static void donationIntroShown() {
+		Analytics.CustomEvent(AnalyticsEventName.DONATION_INTRO_SHOWN);
 	}
 
 	public static void donationDetailsShown() {
+		Analytics.CustomEvent(AnalyticsEventName.DONATION_DETAIL_SHOWN);
 	}
 
 	public static void clickedDonateAmount(float donateAmount) {
 		Dictionary<string, object> dict = new Dictionary<string, object>();
 		dict.Add(AnalyticsEventParameter.DONATE_AMOUNT,donateAmount);
+		Analytics.CustomEvent(AnalyticsEventName.GOOGLE_PLAY_DONATION_PERFORMED, dict);
 	}
 
 	public static void clickedPaypalDonate() {
+		Analytics.CustomEvent(AnalyticsEventName.PAYPAL_DONATION_PERFORMED);
 	}
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using Stores;
 public class ButtonActions : MonoBehaviour
 {
     private string lastLoadedLevelName;

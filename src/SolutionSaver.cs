@@ -45,12 +45,12 @@ public class SolutionSaver : MonoBehaviour {
             solution[i] = temp;
         }
 
-        // Each line has the form "4,5,9,", with a trailing comma inside the quotes and one after
-        // them.
+        // Each line has the form "4,5,9", with commas only between tiles inside the quotes and one
+        // after them.
         string data = "\"";
         for (int i = 0; i < solution.Length; i++)
         {
-            data += solution[i].ToString() + ",";
+            data += (i > 0 ? "," : "") + solution[i].ToString();
         }
         data += "\",";
 

@@ -1,0 +1,85 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Resets the engine, PlayerPrefs and the game's statics before each test, and drives the game
+/// through the example's host as a player would.
+/// </summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        SceneManager.echo = false;
+        SceneManager.Reset();
+        SceneManager.output.Clear();
+        PlayerPrefs.DeleteAll();
+        UnityEngine.Random.InitState(7);
+        UnityPurchasing.approvePurchases = false;
+        Scene.CURRENT_SCENE = Scene.SPLASH;
+        Scene.PENULTIMATE_SCENE = null;
+        BoardGenerator.tutorialLevel = -1;
+        BrainOfGame.levelCompletedThisSession = 0;
+        BrainOfGame.purchaseProShown = false;
+        BrainOfGame.adAfterNLevel = 5;
+        BrainOfGame.showEarnedSolverDialog = false;
+        GameplayManager.levelIndex = -1;
+        GameplayManager.discardInput = false;
+        DotInfinityCounter.counter = 0;
+        SetStatic(typeof(Banner), "bannerRequestCounter", 0);
+        SetStatic(typeof(Generator), "rateShownThisSession", false);
+        SetStatic(typeof(CompleteProject.Purchaser), "m_StoreController", null);
+        SetStatic(typeof(SolutionSaver), "counter", 0);
+        SetStatic(typeof(SolutionSaver), "masterData", null);
+    }
+
+    protected static void SetStatic(System.Type type, string name, object value)
+    {
+        type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+    }
+
+    /// <summary>Launches the game; a later launch is a later session.</summary>
+    protected static void Launch(int session = 1, RuntimePlatform platform = RuntimePlatform.Android)
+    {
+        PlayerPrefs.SetInt("session_count", session - 1);
+        if (session > 1) PlayerPrefs.SetInt("IsPrefaceShown", 1);
+        Host.Start(platform);
+        Wait(5);
+    }
+
+    protected static void Wait(float seconds) { SceneManager.Run(seconds); }
+
+    protected static void Tap(string name) { Assert.True(Host.Tap(name), "could not tap " + name); }
+
+    protected static GameObject Find(string name) { return Host.Find(name); }
+
+    protected static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
+
+    protected static bool Printed(string line) { return SceneManager.output.Any(l => l.Contains(line)); }
+
+    protected static string Current { get { return Application.loadedLevelName; } }
+
+    /// <summary>From the main menu, opens world and level through the game's own buttons.</summary>
+    protected static void OpenLevel(int world, int level)
+    {
+        Tap("DotJourney");
+        Wait(1);
+        Tap("World " + world);
+        Wait(2);
+        Tap("Level " + level);
+        Wait(1);
+    }
+
+    /// <summary>Drags along the stored solution of the level on the board.</summary>
+    protected static void PlaySolution(int world, int level)
+    {
+        int[] solution = SolutionPool.getSolution(world, level);
+        Assert.True(Host.Drag(solution.Select(i => "Tile(Clone)#" + i).ToArray()));
+        Wait(1);
+    }
+}
