@@ -5,8 +5,9 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Starts the game at Splash on Android and plays it by commands read from standard input, one a
-/// line: wait S, tap NAME, drag A B ..., swipe left|right, key KEY, show, quit. NAME#k picks the
-/// k-th object of that name. The optional argument names the PlayerPrefs file.
+/// line: wait S, tap NAME, drag A B ... (names without spaces), swipe left|right, key KEY, show,
+/// quit. NAME#k picks the k-th object of that name. The optional argument names the PlayerPrefs
+/// file.
 /// </summary>
 public static class Program
 {
@@ -41,7 +42,7 @@ public static class Program
                 SceneManager.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
                 return true;
             case "tap":
-                return words.Length == 2 && Host.Tap(words[1]);
+                return words.Length > 1 && Host.Tap(string.Join(" ", words.Skip(1)));
             case "drag":
                 return words.Length > 2 && Host.Drag(words.Skip(1).ToArray());
             case "swipe":
