@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -58,6 +59,8 @@ public static class Scenes
     }
 
     static AudioClip Clip(string name) { return new AudioClip(name); }
+
+    static Color[] ShapeColors() { return Enumerable.Range(0, 60).Select(Constants.getSotStudioColor).ToArray(); }
 
     static GameObject Prefab(string name, Action<GameObject> build)
     {
@@ -358,7 +361,7 @@ public static class Scenes
         Text("Counter", "", 0, 4.4f);
         Text("TutorialText", "", 0, 3.2f);
         Generator();
-        Obj("DotStudioColor", 0, 0).AddComponent<DotStudioColor>().dotStudioColor = Constants.dotStudioColor;
+        Obj("DotStudioColor", 0, 0).AddComponent<DotStudioColor>().dotStudioColor = ShapeColors();
     }
 
     static void MainMenu()
@@ -478,7 +481,7 @@ public static class Scenes
         Button("Restart", -2.2f, 4.4f);
         Text("LevelName", "", 0, 4.4f).gameObject.AddComponent<LevelName>();
         GameObject colors = Obj("DotStudioColor", 0, 0);
-        colors.AddComponent<DotStudioColor>().dotStudioColor = Constants.dotStudioColor;
+        colors.AddComponent<DotStudioColor>().dotStudioColor = ShapeColors();
         colors.AddComponent<LevelData>();
     }
 
@@ -498,7 +501,7 @@ public static class Scenes
         Text("LevelText", "", 1.5f, 4.4f).gameObject.AddComponent<LevelNameTextManager>();
         Button("DotInfinityFeedback", 2.2f, -4.4f);
         Button("OpenMainMenu", -2.2f, -4.4f);
-        Obj("DotStudioColor", 0, 0).AddComponent<DotStudioColor>().dotStudioColor = Constants.dotStudioColor;
+        Obj("DotStudioColor", 0, 0).AddComponent<DotStudioColor>().dotStudioColor = ShapeColors();
     }
 
     static void DotStudio()

@@ -123,7 +123,7 @@ public class BrainOfGame : MonoBehaviour
 
         // Setup runs after the offer logic, so a scene change started above still leaves this
         // board initialised.
-        if (Scene.CURRENT_SCENE == "GamePlay")
+        if (Application.loadedLevelName == "GamePlay")
         {        
             init();
         }

@@ -11,7 +11,7 @@ using Xunit;
 /// Resets the engine, PlayerPrefs and the game's statics before each test, and drives the game
 /// through the example's host as a player would.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : System.IDisposable
 {
     protected GameTest()
     {
@@ -36,6 +36,14 @@ public abstract class GameTest
         SetStatic(typeof(CompleteProject.Purchaser), "m_StoreController", null);
         SetStatic(typeof(SolutionSaver), "counter", 0);
         SetStatic(typeof(SolutionSaver), "masterData", null);
+        SetStatic(typeof(LevelSaver), "counter", 0);
+        SetStatic(typeof(LevelSaver), "masterData", null);
+    }
+
+    /// <summary>No script may have thrown: the engine logs an exception and goes on, as Unity does.</summary>
+    public void Dispose()
+    {
+        Assert.DoesNotContain(SceneManager.output, l => l.StartsWith("Exception: "));
     }
 
     protected static void SetStatic(System.Type type, string name, object value)
@@ -43,13 +51,42 @@ public abstract class GameTest
         type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
     }
 
-    /// <summary>Launches the game; a later launch is a later session.</summary>
-    protected static void Launch(int session = 1, RuntimePlatform platform = RuntimePlatform.Android)
+    /// <summary>Launches the game as its given session and waits past the splash.</summary>
+    protected static void Launch(int session = 1, RuntimePlatform platform = RuntimePlatform.Android, float settle = 1.5f)
     {
         PlayerPrefs.SetInt("session_count", session - 1);
         if (session > 1) PlayerPrefs.SetInt("IsPrefaceShown", 1);
         Host.Start(platform);
-        Wait(5);
+        PastSplash(settle);
+    }
+
+    /// <summary>Quits and launches again: the next session, with the prefs kept.</summary>
+    protected static void Relaunch()
+    {
+        SceneManager.Reset();
+        Host.Start();
+        PastSplash(1.5f);
+    }
+
+    static void PastSplash(float settle)
+    {
+        for (int frame = 0; frame < 600 && Current == Scene.SPLASH; frame++) SceneManager.Step();
+        Wait(settle);
+    }
+
+    /// <summary>A path from the level's start through every open tile once, by up, down, left or right steps.</summary>
+    protected static bool IsSolution(LevelInformation level, int[] path)
+    {
+        int tiles = level.rowCount * level.columnCount;
+        if (path.Length != tiles - level.blockedNodes.Length || path[0] != level.startPosition) return false;
+        if (path.Distinct().Count() != path.Length || path.Any(t => t < 0 || t >= tiles || level.blockedNodes.Contains(t))) return false;
+        for (int i = 1; i < path.Length; i++)
+        {
+            int a = path[i - 1], b = path[i], columns = level.columnCount;
+            bool sideways = a / columns == b / columns && System.Math.Abs(a - b) == 1;
+            if (!sideways && System.Math.Abs(a - b) != columns) return false;
+        }
+        return true;
     }
 
     protected static void Wait(float seconds) { SceneManager.Run(seconds); }

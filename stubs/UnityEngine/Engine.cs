@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -69,6 +68,12 @@ namespace UnityEngine
             return found;
         }
 
+        // As in Unity, an exception in a script is logged and the frame goes on.
+        internal static void Log(Exception e)
+        {
+            SceneManagement.SceneManager.Print("Exception: " + e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
+        }
+
         internal static void Call(MonoBehaviour target, MethodInfo method)
         {
             object result;
@@ -78,8 +83,8 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
+                Log(e.InnerException);
+                return;
             }
             if (result is IEnumerator routine) target.StartCoroutine(routine);
         }

@@ -195,7 +195,17 @@ namespace UnityEngine
         // Runs the routine up to its next yield and records what it waits for.
         internal void Step()
         {
-            if (!routine.MoveNext())
+            bool more;
+            try
+            {
+                more = routine.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Engine.Log(e);
+                more = false;
+            }
+            if (!more)
             {
                 done = true;
                 return;

@@ -151,11 +151,18 @@ namespace UnityEngine
 
     public static class Resources
     {
-        static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+        static readonly List<KeyValuePair<string, Object>> assets = new List<KeyValuePair<string, Object>>();
 
-        public static T Load<T>(string path) where T : Object { return assets.TryGetValue(path, out Object asset) ? asset as T : null; }
+        public static T Load<T>(string path) where T : Object
+        {
+            return assets.Where(a => a.Key == path).Select(a => a.Value).OfType<T>().FirstOrDefault();
+        }
 
-        /// <summary>Host: registers an asset under the name the scripts load it by.</summary>
-        public static void Add(string path, Object asset) { assets[path] = asset; }
+        /// <summary>Host: registers an asset under the name the scripts load it by; names are kept apart by type.</summary>
+        public static void Add(string path, Object asset)
+        {
+            assets.RemoveAll(a => a.Key == path && a.Value.GetType() == asset.GetType());
+            assets.Add(new KeyValuePair<string, Object>(path, asset));
+        }
     }
 }
