@@ -331,7 +331,7 @@ public static class Scenes
         GameObject splash = Obj("SplashScreenManager", 0, 0);
         SplashScreenManager manager = splash.AddComponent<SplashScreenManager>();
         manager.quadGFX = Sprite("Quad");
-        manager.quadGenerateAudio = Clip("QuadPop");
+        manager.quadGenerateAudio = Clip("QuadAppear");
         GameObject studioName = Obj("StudioName", 0, 0, splash.transform);
         Text("Text0", "Example", -0.5f, 0, studioName.transform);
         Text("Text1", "Game Studio", 0.5f, 0, studioName.transform);

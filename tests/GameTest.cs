@@ -51,6 +51,12 @@ public abstract class GameTest : System.IDisposable
         type.GetField(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
     }
 
+    /// <summary>The apps the in-house banner promotes, as the banner keeps them.</summary>
+    protected static string[] AppPackages()
+    {
+        return (string[])typeof(Banner).GetField("appPackageNames", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(new Banner());
+    }
+
     /// <summary>Launches the game as its given session and waits past the splash.</summary>
     protected static void Launch(int session = 1, RuntimePlatform platform = RuntimePlatform.Android, float settle = 1.5f)
     {

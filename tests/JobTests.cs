@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
@@ -13,7 +14,7 @@ public class JobTests : GameTest
     public void J1_Start()
     {
         Launch(1);
-        Assert.True(Printed("plays QuadPop once"));
+        Assert.True(Printed("plays QuadAppear once"));
         Assert.Equal("InteractiveTutorial", Current);
         Relaunch();
         Assert.Equal("MainMenu", Current);
@@ -264,13 +265,13 @@ public class JobTests : GameTest
         Tap("PurchasePro");
         Wait(1);
         Tap("Donate199");
-        Assert.True(Printed("OnPurchaseFailed: FAIL. Product: 'com.gardedor.findaway.donate199'"));
+        Assert.True(Printed("OnPurchaseFailed: FAIL. Product: '" + InAppPurchaseStore.kProductIdDonate199 + "'"));
         Assert.False(Pref.isDonationGiven());
         UnityPurchasing.approvePurchases = true;
         Tap("Donate699");
         Wait(0.5f);
         Assert.True(Pref.isDonationGiven());
-        Assert.Equal(1, PlayerPrefs.GetInt("com.gardedor.findaway.donate_699"));
+        Assert.Equal(1, PlayerPrefs.GetInt(InAppPurchaseStore.kProductIdDonate699));
         Assert.Equal("PurchaseThankyou", Current);
         Find("LevelStateSaver").GetComponent<CompleteProject.Purchaser>().RestorePurchases();
         Assert.True(Printed("RestorePurchases FAIL. Not supported on this platform. Current = Android"));
@@ -373,15 +374,14 @@ public class JobTests : GameTest
         }
         Assert.NotNull(Find("Match22Download(Clone)"));
         Tap("OpenMatch22");
-        Assert.True(Printed("OpenURL: http://smarturl.it/match22"));
+        Assert.True(Printed("OpenURL: " + typeof(Constants).GetField("MATCH_22_URL", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)));
     }
 
     [Fact]
     public void J16_InHouseBanner()
     {
-        string[] done = { "RateStatus", "IsGameShared", "IsFbLiked", "IsYouTubeSuscribed", "IsFeedGiven", "DonateStatus",
-            "com.gardedor.match22", "com.gardedor.quadpop", "com.gardedor.catchadot" };
-        foreach (string key in done) PlayerPrefs.SetInt(key, 1);
+        string[] done = { "RateStatus", "IsGameShared", "IsFbLiked", "IsYouTubeSuscribed", "IsFeedGiven", "DonateStatus" };
+        foreach (string key in done.Concat(AppPackages())) PlayerPrefs.SetInt(key, 1);
         SetStatic(typeof(Banner), "bannerRequestCounter", 23);
         Launch(2);
         Assert.Null(Find("InHouseBanner"));
@@ -479,7 +479,7 @@ public class JobTests : GameTest
             new GameObject("Tools").AddComponent<SolutionSaver>();
             Wait(1);
         }
-        string[] lines = ReadAndDelete("C:\\Users\\devuser\\FindAWaySolution_0.txt");
+        string[] lines = ReadAndDelete("*Solution_0.txt");
         Assert.Equal(3, lines.Length);
         string[] stored = SolutionPool.world0Solution;
         try
@@ -498,14 +498,16 @@ public class JobTests : GameTest
         Wait(1);
         LevelInformation level158 = LevelPool.getLevel(0, 158);
         Assert.Equal(new[] { "\"" + string.Join(",", new[] { level158.rowCount, level158.columnCount, level158.startPosition }
-            .Concat(level158.blockedNodes)) + "\"," }, ReadAndDelete("C:\\Users\\Fenravel\\FindAWayLevel_0.txt"));
+            .Concat(level158.blockedNodes)) + "\"," }, ReadAndDelete("*Level_0.txt"));
 
         UtilityClass.writeToFile(LevelConfig.GetLevelData(0).getFormattedLevel());
-        Assert.Equal(new[] { "levelInformation.Add (\"2, 2, 0, 1, 2, 3\");" }, ReadAndDelete("C:\\Users\\Fenravel\\SelectedLevelData.txt"));
+        Assert.Equal(new[] { "levelInformation.Add (\"2, 2, 0, 1, 2, 3\");" }, ReadAndDelete("*SelectedLevelData.txt"));
     }
 
-    static string[] ReadAndDelete(string path)
+    /// <summary>Reads and removes the one file the tool wrote in the working folder.</summary>
+    static string[] ReadAndDelete(string pattern)
     {
+        string path = Assert.Single(System.IO.Directory.GetFiles(".", pattern));
         string[] lines = System.IO.File.ReadAllLines(path);
         System.IO.File.Delete(path);
         return lines;

@@ -166,8 +166,8 @@ public class RuleTests : GameTest
     public void DonationIsAnyOfTheStoredPurchaseFlags()
     {
         Assert.False(Pref.isDonationGiven());
-        string[] flags = { "com.gardedor.findaway.donate99", "com.gardedor.findaway.donate199", "com.gardedor.findaway.donate299",
-            "com.gardedor.findaway.donate_399", "com.gardedor.findaway.donate499", "DonateStatus" };
+        string[] flags = { InAppPurchaseStore.kProductIdDonate99, InAppPurchaseStore.kProductIdDonate199, InAppPurchaseStore.kProductIdDonate299,
+            InAppPurchaseStore.kProductIdDonate399, InAppPurchaseStore.kProductIdDonate499, "DonateStatus" };
         foreach (string flag in flags)
         {
             PlayerPrefs.DeleteAll();
@@ -201,7 +201,7 @@ public class RuleTests : GameTest
         Assert.True(Printed("OpenURL: market://details?id=" + package));
         Assert.Equal(1, PlayerPrefs.GetInt(package));
 
-        foreach (string app in new[] { "com.gardedor.match22", "com.gardedor.quadpop", "com.gardedor.catchadot" }) PlayerPrefs.SetInt(app, 1);
+        foreach (string app in AppPackages()) PlayerPrefs.SetInt(app, 1);
         SetStatic(typeof(Banner), "bannerRequestCounter", 24);
         Tap("Credits");
         Wait(0.5f);
@@ -465,7 +465,7 @@ public class RuleTests : GameTest
         Object.FindObjectOfType<SplashScreenManager>().quickLoad = true;
         SceneManager.Step();
         Assert.Equal("InteractiveTutorial", Current);
-        Assert.DoesNotContain(SceneManager.output, l => l.Contains("QuadPop"));
+        Assert.DoesNotContain(SceneManager.output, l => l.Contains("QuadAppear"));
         Wait(0.5f);
         Tap("Skip");
         Wait(0.5f);

@@ -232,7 +232,8 @@ namespace UnityEngine
         internal static Collider2D Raycast(Vector2 point)
         {
             return components.OfType<Collider2D>()
-                .Where(c => c.enabled && Live(c) && c.bounds.Contains(new Vector3(point.x, point.y, c.bounds.center.z)))
+                .Where(c => c.enabled && Live(c) && c.bounds.size.x > 0 && c.bounds.size.y > 0
+                    && c.bounds.Contains(new Vector3(point.x, point.y, c.bounds.center.z)))
                 .OrderBy(c => c.transform.position.z).ThenByDescending(c => c.id).FirstOrDefault();
         }
 
