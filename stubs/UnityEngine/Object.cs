@@ -41,12 +41,6 @@ namespace UnityEngine
             return original is GameObject ? (T)(Object)clone : (T)(Object)clone.GetComponent(original.GetType());
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            return Instantiate(original, source.transform.position, source.transform.rotation);
-        }
-
         public static void Destroy(Object obj)
         {
             if (obj != null) Engine.pendingDestroy.Add(obj);

@@ -120,7 +120,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static float GetFloat(string key, float defaultValue = 0) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
         public static void SetFloat(string key, float value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
 
         /// <summary>Host: reads the prefs a former session saved, one "key, type, value" line each.</summary>
