@@ -455,6 +455,8 @@ public class BrainOfGame : MonoBehaviour
             playerWonGame = true;
             isInputEnabled = false;
             levelStateSaver.GetComponent<SaveLevelInformation>().LevelCompleted();
+            float timeDuration = Time.time - levelStartTime;
+            AnalyticsTracker.levelEnd(levelNumber, (int)timeDuration, AnalyticsTracker.LevelEndMethod.LEVEL_COMPLETED);
 
             // Level 159 is the last of a world, so it shows the world-complete screen instead of
             // the next-level prompt.

@@ -67,12 +67,16 @@ public class InputManager : MonoBehaviour {
 					gameObject.GetComponent<AudioSource> ().PlayOneShot (clickSound);
 					// The 99 and 499 packs have no tap mapping here.
 					if (hit.transform.name.Equals ("Donate199")) {
+						AnalyticsTracker.clickedDonateAmount (1.99f);
 						levelStateSaver.GetComponent<CompleteProject.Purchaser> ().purchaseProduct(InAppPurchaseStore.kProductIdDonate199);
 					} else if (hit.transform.name.Equals ("Donate299")) {
+						AnalyticsTracker.clickedDonateAmount (2.99f);
 						levelStateSaver.GetComponent<CompleteProject.Purchaser> ().purchaseProduct(InAppPurchaseStore.kProductIdDonate299);
 					} else if (hit.transform.name.Equals ("Donate399")) {
+						AnalyticsTracker.clickedDonateAmount (3.99f);
 						levelStateSaver.GetComponent<CompleteProject.Purchaser> ().purchaseProduct(InAppPurchaseStore.kProductIdDonate399);
 					} else if (hit.transform.name.Equals ("Donate699")) {
+						AnalyticsTracker.clickedDonateAmount (6.99f);
 						levelStateSaver.GetComponent<CompleteProject.Purchaser> ().purchaseProduct(InAppPurchaseStore.kProductIdDonate699);
 					}
 				} else if (hit.transform.name == "GameName") {

@@ -406,16 +406,24 @@ public class JobTests : GameTest
         Launch(2);
         OpenLevel(3, 159);
         Assert.True(Printed("Analytics: LevelStart LevelNumber=639"));
+        PlaySolution(3, 159);
+        Assert.True(Printed("Analytics: LevelEnd LevelNumber=639 TimeSpent="));
+        Assert.True(Printed("LevelEndMethod=LevelCompleted"));
+        Assert.True(Printed("Analytics: WorldCompleted WorldNumber=3"));
+        Assert.True(Printed("Analytics: GameCompleted"));
         Tap("Restart");
         Wait(1);
-        Assert.True(Printed("Analytics: LevelEnd LevelNumber=639 TimeSpent="));
         Assert.True(Printed("LevelEndMethod=Restart"));
         Tap("Pause");
         Wait(0.5f);
         Tap("OpenMainMenuG2MM");
         Assert.True(Printed("LevelEndMethod=Exit"));
-        Assert.True(Printed("Analytics: WorldCompleted WorldNumber=3"));
-        Assert.True(Printed("Analytics: GameCompleted"));
+        Wait(1);
+        Tap("PurchasePro");
+        Wait(1);
+        Tap("Donate299");
+        Assert.True(Printed("Analytics: GooglePlayDonationPerformed DonateAmount=2.99"));
+        Assert.False(Pref.isDonationGiven());
     }
 
     [Fact]
