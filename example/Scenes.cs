@@ -89,6 +89,7 @@ public static class Scenes
         GameObject go = Obj("Main Camera", x, 0, null, "MainCamera");
         go.transform.position = new Vector3(x, 0, -10);
         go.AddComponent<Camera>().backgroundColor = Color.white;
+        go.AddComponent<Flux>();
         return go;
     }
 
@@ -147,9 +148,9 @@ public static class Scenes
 
         GameObject blur = Prefab("Blur", go =>
         {
-            go.AddComponent<SpriteRenderer>().sprite = Sprite("Blur");
-            go.transform.localScale = new Vector3(5, 8, 1);
-            go.AddComponent<Flux>();
+            GameObject screen = Art("Blur", 0, 0, go.transform);
+            screen.transform.localScale = new Vector3(5, 8, 1);
+            screen.AddComponent<Flux>();
         });
         tile = Prefab("Tile", go =>
         {
@@ -217,30 +218,28 @@ public static class Scenes
             Text("Text", "", 0, 0, Button("VolumeMusic", 0, 0, go.transform).transform);
             Button("KillParent", 0, -1.2f, go.transform);
         });
-        foreach (string name in new[] { "RatePopup", "RateLevelSelectPopup" })
+        Prefab("RatePopup", go =>
         {
-            bool withBlur = name == "RatePopup";
-            Prefab(name, go =>
-            {
-                if (withBlur)
-                {
-                    go.tag = "Popup";
-                    go.AddComponent<PopupManager>();
-                }
-                RateUs rateUs = go.AddComponent<RateUs>();
-                rateUs.generateBlur = withBlur;
-                rateUs.blur = blur;
-                rateUs.text1 = Prefab("RateText1", t => t.AddComponent<TextMesh>().text = "Enjoying the game?");
-                rateUs.text2 = Prefab("RateText2", t => t.AddComponent<TextMesh>().text = "Please rate us");
-                rateUs.sure = Button("Rate", 0, 0, null);
-                rateUs.notSure = Button("KillParent", 0, 0, null);
-                rateUs.text1Pos = 1.5f;
-                rateUs.text2Pos1 = 0.8f;
-                rateUs.text2Pos2 = 0.8f;
-                rateUs.surePos1 = rateUs.surePos2 = -0.4f;
-                rateUs.noPos1 = rateUs.noPos2 = -1.6f;
-            });
-        }
+            go.tag = "Popup";
+            go.AddComponent<PopupManager>();
+            RateUs rateUs = go.AddComponent<RateUs>();
+            rateUs.generateBlur = true;
+            rateUs.blur = blur;
+            rateUs.text1 = Prefab("RateText1", t => t.AddComponent<TextMesh>().text = "Enjoying the game?");
+            rateUs.text2 = Prefab("RateText2", t => t.AddComponent<TextMesh>().text = "Please rate us");
+            rateUs.sure = Button("Rate", 0, 0, null);
+            rateUs.notSure = Button("KillParent", 0, 0, null);
+            rateUs.text1Pos = 1.5f;
+            rateUs.text2Pos1 = 0.8f;
+            rateUs.surePos1 = -0.4f;
+            rateUs.noPos1 = -1.6f;
+        });
+        Prefab("RateLevelSelectPopup", go =>
+        {
+            go.AddComponent<SpriteRenderer>().sprite = Sprite("RateCard");
+            Text("RateText", "Enjoying the game? Please rate us", 0, 1, go.transform);
+            Button("Rate", 0, -0.4f, go.transform);
+        });
         Popup("BuySolver", "PurchasePro", "KillParent");
         Popup("SolverEarned", "KillParent");
         Popup("DotJourneyBuy", "PurchasePro", "KillParent");
@@ -280,7 +279,7 @@ public static class Scenes
         Prefab("Match22Tutorial", go =>
         {
             Match22DemoTutorial tutorial = go.AddComponent<Match22DemoTutorial>();
-            tutorial.textUp = Text("TextUp", "Tap a disc to turn it", 0, 3, go.transform).gameObject;
+            tutorial.textUp = Text("TextUp", "Tap the left disc twice", 0, 3, go.transform).gameObject;
             tutorial.textDown = Text("TextDown", "", 0, -3, go.transform).gameObject;
             tutorial.playBtn = Tappable("ContinueMatch22", 0, -4, go.transform);
             tutorial.playBtn.SetActive(false);
@@ -288,7 +287,7 @@ public static class Scenes
             DiscManager right = MakeDisc(Obj("Disc 1", 0.7f, 0, go.transform));
             left.neighbour[1] = right.gameObject;
             right.neighbour[3] = left.gameObject;
-            left.pieColor = new[] { 0, 1, 2, 3 };
+            left.pieColor = new[] { 0, 3, 2, 1 };
             right.pieColor = new[] { 2, 3, 0, 1 };
             left.pieIndex = new[] { 0, 1, 2, 3 };
             right.pieIndex = new[] { 0, 1, 2, 3 };
@@ -440,14 +439,14 @@ public static class Scenes
         camera.AddComponent<AudioSource>();
         CameraMovement movement = camera.AddComponent<CameraMovement>();
         movement.speed = 3;
-        movement.numOfCards = 4;
+        movement.numOfCards = 5;
         movement.fwd = Clip("SwipeForward");
         movement.bck = Clip("SwipeBack");
         SwipeManager swipe = camera.AddComponent<SwipeManager>();
         swipe.minSwipeDistX = 100;
         swipe.clickSound = Clip("Click");
         GameObject pageCounter = Obj("PageCounter", 0, -4.5f, camera.transform);
-        for (int i = 1; i <= 4; i++) Art(i.ToString(), -0.9f + (i - 1) * 0.6f, 0, pageCounter.transform, "Untagged", 0.25f).AddComponent<PageCounterManager>();
+        for (int i = 1; i <= 5; i++) Art(i.ToString(), -1.2f + (i - 1) * 0.6f, 0, pageCounter.transform, "Untagged", 0.25f).AddComponent<PageCounterManager>();
         Button("Up", -2.2f, 4.5f, camera.transform);
         Text("WorldName", "", 0, 4.5f, camera.transform).gameObject.AddComponent<WorldNameSpriteChanger>();
         GameObject background = Art("Background", 0, 0, camera.transform, "Untagged", 4);
@@ -551,17 +550,22 @@ public static class Scenes
         Camera();
         string[] values = { "Donate199", "Donate299", "Donate399", "Donate699" };
         for (int i = 0; i < values.Length; i++) Tappable(values[i], 0, 1.8f - i * 1.2f, null, "DonateValue");
+        ProTextAndCrown();
+        Button("OpenMainMenu", -2.2f, 4.4f);
+    }
+
+    static void ProTextAndCrown()
+    {
         Text("ProText", "", 0, 3.6f).gameObject.AddComponent<ProTextSetter>().proTexts =
             new[] { "Support us and unlock everything", "Thank you for your support" };
         Art("Crown", 0, 4.4f, null, "Untagged", 0.5f).AddComponent<PremiumColorSetter>();
-        Button("OpenMainMenu", -2.2f, 4.4f);
     }
 
     static void PurchaseThankyou()
     {
         Camera();
         Generator();
-        Text("Thanks", "Thank you!", 0, 2);
+        ProTextAndCrown();
         Button("Rate", 0, 0, Obj("RateCard", 0, 0).transform);
         Button("OpenMainMenu", -2.2f, 4.4f);
     }

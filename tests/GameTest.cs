@@ -74,7 +74,7 @@ public abstract class GameTest : System.IDisposable
         PastSplash(1.5f);
     }
 
-    static void PastSplash(float settle)
+    protected static void PastSplash(float settle)
     {
         for (int frame = 0; frame < 600 && Current == Scene.SPLASH; frame++) SceneManager.Step();
         Wait(settle);

@@ -119,6 +119,26 @@ public class JobTests : GameTest
         Assert.Equal("NightModeOn", Find("NightMode").GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal(0.26666668f, Find("Back").GetComponent<SpriteRenderer>().color.g);
         Assert.Equal(Color.white, Find("GameName").GetComponent<TextMesh>().color);
+        Tap("OpenRatePopup");
+        Wait(0.5f);
+        Assert.Equal(0.26666668f, Find("RatePopup").transform.Find("Blur(Clone)").Find("Blur").GetComponent<SpriteRenderer>().color.g);
+        Tap("KillParent");
+        Wait(0.2f);
+        Tap("DotJourney");
+        Wait(1);
+        Assert.Equal(0.26666668f, Camera.main.backgroundColor.r);
+        Tap("World 0");
+        Wait(2);
+        Tap("Level 0");
+        Wait(1);
+        Assert.Equal("GamePlay", Current);
+        Assert.Equal(0.26666668f, Camera.main.backgroundColor.r);
+        SceneManager.Reset();
+        Host.Start();
+        SceneManager.Step();
+        Assert.Equal(Scene.SPLASH, Current);
+        Assert.Equal(0.26666668f, Camera.main.backgroundColor.r);
+        PastSplash(1.5f);
         Tap("NightMode");
         Assert.Equal(Color.black, Find("GameName").GetComponent<TextMesh>().color);
         Assert.Equal("NightModeOff", Find("NightMode").GetComponent<SpriteRenderer>().sprite.name);
@@ -194,6 +214,21 @@ public class JobTests : GameTest
         Tap("Level 46");
         Wait(0.5f);
         Assert.Equal("World", Current);
+        for (int page = 2; page < 5; page++)
+        {
+            Host.Swipe(true);
+            Wait(1);
+        }
+        Assert.Equal(22.5f, Camera.main.transform.position.x, 3);
+        Assert.Equal(Constants.dotColor[0], Find("5").GetComponent<SpriteRenderer>().color);
+        Tap("Rate");
+        Assert.True(Printed("OpenURL: "));
+        Assert.Equal(1, PlayerPrefs.GetInt("RateStatus"));
+        for (int page = 5; page > 2; page--)
+        {
+            Host.Swipe(false);
+            Wait(1);
+        }
         Tap("Level 45");
         Wait(0.5f);
         Assert.Equal("GamePlay", Current);
@@ -280,6 +315,8 @@ public class JobTests : GameTest
         Tap("PurchasePro");
         Wait(1);
         Assert.Equal("PurchaseThankyou", Current);
+        Assert.Equal("Thank you for your support", Text("ProText"));
+        Assert.Equal(new Color(232f / 255, 183f / 255, 26f / 255, 1), Find("Crown").GetComponent<SpriteRenderer>().color);
     }
 
     [Fact]
@@ -356,10 +393,12 @@ public class JobTests : GameTest
         Tap("MoreGamesInteractive");
         Wait(1);
         Assert.False(Find("OpenMatch22#0").activeSelf);
+        Assert.False(Find("Disc 0").GetComponent<DiscManager>().DiscSolved());
         Tap("Disc 0");
         Wait(0.3f);
         Tap("Disc 0");
         Wait(0.3f);
+        Assert.True(Find("Disc 0").GetComponent<DiscManager>().DiscSolved());
         Assert.True(Find("ContinueMatch22").activeSelf);
         Assert.StartsWith("Wonderful!", Text("TextUp"));
         Tap("ContinueMatch22");
