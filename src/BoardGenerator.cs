@@ -483,10 +483,10 @@ private List<int> discToHide = new List<int>();
 	case 14:
 		return 0.175f;
 	case 15:
-		return 0.5f;
+		return 0.1625f;
 		
 	case 16:
-		return 0.5f;
+		return 0.15f;
 		
 	}
 	return 0.375f;

@@ -268,9 +268,9 @@ public class BrainOfGame : MonoBehaviour
     void FindPathUsingMatrix(int currentNode)
     {
 
-        // -1 marks an off-board neighbour. Nodes already on the path are skipped, which keeps the
-        // path simple.
-        if (currentNode == (-1) || (path.Contains(currentNode)) || pathFound == true)
+        // -1 marks an off-board neighbour, and -1 or -2 a tile that can't be entered. Nodes already
+        // on the path are skipped, which keeps the path simple.
+        if (currentNode < 0 || (path.Contains(currentNode)) || pathFound == true)
             return;
 
         path.Push(currentNode);
@@ -748,10 +748,11 @@ public class BrainOfGame : MonoBehaviour
                 bool blockExists = false;
                 foreach (int elem in arr)
                 {
-                    if (blockedTilesIndexes.Contains(elem))
+                    if (blockedTilesIndexes.Contains(elem) || new List<GameObject>(playerOnPath).Exists(p => p.GetComponent<PlayerTileInformation>().GetIndex() == elem))
                         blockExists = true;
                 }
-                // A single blocked tile on the line cancels the whole jump.
+                // A single blocked tile, or one already on the path, on the line cancels the whole
+                // jump.
                 if (blockExists == true)
                     return;
 

@@ -17,6 +17,11 @@ public class InputManager : MonoBehaviour {
 	private int gameNameHitCounter = 0;
 
 	void Start(){
+		// Splash loaded again brings a second copy, which removes itself.
+		if (FindObjectsOfType<InputManager> ().Length > 1) {
+			Destroy (gameObject);
+			return;
+		}
 		levelStateSaver = GameObject.Find ("LevelStateSaver");
 		DontDestroyOnLoad (gameObject);
 	}

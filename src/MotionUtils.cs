@@ -112,12 +112,12 @@ public class MotionUtils : MonoBehaviour
     }
 
     /// <summary>
-    /// Directions not handled here, including DO_NOT_TRANSLATE, return Vector3.zero, so the object
-    /// moves to the world origin.
+    /// Directions not handled here, including DO_NOT_TRANSLATE, return the object's own position,
+    /// so it stays where it is.
     /// </summary>
     static Vector3 calculateDestination(Transform obj, TranslateDirection direction)
     {
-        var destinationVector = Vector3.zero;
+        var destinationVector = obj.position;
         switch (direction)
         {
             case TranslateDirection.RIGHT_TO_LEFT:

@@ -6,6 +6,12 @@ public class MusicPlayerManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+        // Splash loaded again brings a second copy, which removes itself.
+        if (FindObjectsOfType<MusicPlayerManager>().Length > 1)
+        {
+            Destroy(this.gameObject);
+            return;
+        }
         this.GetComponent<AudioSource>().clip = ambientSound;
         this.GetComponent<AudioSource>().loop = true;
         DontDestroyOnLoad(this.gameObject);

@@ -27,7 +27,8 @@ public class PageCounterManager : MonoBehaviour {
 		if (Scene.CURRENT_SCENE == "World")
             worldIndex = GameObject.FindGameObjectWithTag("Saver").GetComponent<SaveLevelInformation>().GetWorldNum();
         else
-            selectColor = Constants.dotColor[FindObjectOfType<SaveLevelInformation>().worldNum];
+            worldIndex = FindObjectOfType<SaveLevelInformation>().worldNum;
+        this.selectColor = Constants.dotColor[worldIndex];
     }
 	
 

@@ -8,7 +8,7 @@ public class ProTextSetter : MonoBehaviour {
 	void Start () {
         for (int i = 0; i < proTexts.Length; i++)
                 if (proTexts[i].Contains("\n"))
-                    proTexts[i].Replace("\n", System.Environment.NewLine);
+                    proTexts[i] = proTexts[i].Replace("\n", System.Environment.NewLine);
         if (Pref.isDonationGiven())
             this.GetComponent<TextMesh>().text = proTexts[1];
         else

@@ -12,7 +12,7 @@ public class Provider: MonoBehaviour
         if (!prefabPool.ContainsKey(prefabName))
         {
             temp = Resources.Load<GameObject>(prefabName);
-            if (prefabName != null)
+            if (temp != null)
                 prefabPool.Add(prefabName, temp);
             else
                 throw new MissingReferenceException("Prefab: " + prefabName + " not found");

@@ -21,6 +21,11 @@ public class SaveLevelInformation : MonoBehaviour {
 	public bool newHighscore;
 	// Use this for initialization
 	void Start () {
+		// Splash loaded again brings a second copy, which removes itself.
+		if (FindObjectsOfType<SaveLevelInformation> ().Length > 1) {
+			Destroy (gameObject);
+			return;
+		}
 		maxLevelCompleted = new int[12];
 		// -1 means nothing completed in that world. CanLevelBeLoaded then still allows level 0,
 		// since -1 + 1 = 0.

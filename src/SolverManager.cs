@@ -67,6 +67,7 @@ public class SolverManager : MonoBehaviour {
 		{
 			numOfSolveAvail++;
 			ctrSolver=0;
+			transform.Find("Text").GetComponent<TextMesh>().text = numOfSolveAvail.ToString();
 			PlayerPrefs.SetInt("NumOfSolver", numOfSolveAvail);
 		}
 

@@ -186,6 +186,7 @@ public class UtilityClass : MonoBehaviour {
 			go.transform.localScale = new Vector3 (scale, scale, 1);
 			yield return new WaitForEndOfFrame ();
 		}
+		if (go == null) yield break;
 		// Re-read so the return leg starts from wherever the first leg actually stopped.
 		intialScale = go.transform.localScale.x;
 		lerpFactor = 0;
@@ -215,7 +216,7 @@ public class UtilityClass : MonoBehaviour {
 	/// reset to zero.
 	/// </summary>
 	public static IEnumerator Rotate(GameObject go,int numOfRotation,float speed) {
-		while (numOfRotation-- > 0) {
+		while (numOfRotation-- > 0 && go != null) {
 			float initalRotation = go.transform.eulerAngles.z;
 			float destinationRotation = go.transform.eulerAngles.z + 90f;
 			float lerpFactor = 0;

@@ -20,7 +20,7 @@ public class WorldName : MonoBehaviour
         {
             if (lineCount + subStrings[i].Length > maximumLenght)
             {
-                lineCount = 0;
+                lineCount = subStrings[i].Length;
                 tempString += "\n" + subStrings[i];
             }
             else

@@ -19,6 +19,17 @@ public class JobTests : GameTest
         Relaunch();
         Assert.Equal("MainMenu", Current);
         Assert.Equal(2, PlayerPrefs.GetInt("session_count"));
+        PlayerPrefs.DeleteAll();
+        Relaunch();
+        Host.Key(KeyCode.Escape);
+        PastSplash(1.5f);
+        Assert.Equal("MainMenu", Current);
+        Assert.Single(Object.FindObjectsOfType<InputManager>());
+        Assert.Single(Object.FindObjectsOfType<SaveLevelInformation>());
+        Assert.Single(Object.FindObjectsOfType<MusicPlayerManager>());
+        Tap("DotJourney");
+        Wait(1);
+        Assert.Equal("MainMenu", Scene.PENULTIMATE_SCENE);
     }
 
     [Fact]
@@ -254,6 +265,14 @@ public class JobTests : GameTest
         Tap("Pause");
         Wait(0.5f);
         Assert.NotNull(Find("PausePopup(Clone)"));
+        SaveLevelInformation saver = Find("LevelStateSaver").GetComponent<SaveLevelInformation>();
+        saver.numOfRows = 2;
+        saver.numOfColumns = 15;
+        saver.numOfSteps = 30;
+        saver.blockedNodes = new int[0];
+        Scene.loadLevel("GamePlay");
+        Wait(1);
+        Assert.All(SceneManager.SceneObjects(true).Where(g => g.name == "Tile(Clone)"), t => Assert.InRange(t.transform.position.x, -2.8125f, 2.8125f));
     }
 
     [Fact]
