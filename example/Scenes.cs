@@ -60,7 +60,7 @@ public static class Scenes
 
     static AudioClip Clip(string name) { return new AudioClip(name); }
 
-    static Color[] ShapeColors() { return Enumerable.Range(0, 60).Select(Constants.getSotStudioColor).ToArray(); }
+    static Color[] ShapeColors() { return Enumerable.Range(0, 60).Select(Constants.getDotStudioColor).ToArray(); }
 
     static GameObject Prefab(string name, Action<GameObject> build)
     {

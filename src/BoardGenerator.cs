@@ -86,9 +86,9 @@ public class BoardGenerator : MonoBehaviour
 										}
 								}
 						}
-						int inte  = 160 / (noOfRows * noOfColumns);
+						int pageCount = 160 / (noOfRows * noOfColumns);
 						// Puts the rate popup one screen width past the last full page.
-						Instantiate (Provider.getPrefab ("RateLevelSelectPopup"), new Vector3 (levelWidth * inte,-0.75f,0), Quaternion.identity);
+						Instantiate (Provider.getPrefab ("RateLevelSelectPopup"), new Vector3 (levelWidth * pageCount,-0.75f,0), Quaternion.identity);
 				
 						
 			

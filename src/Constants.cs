@@ -40,7 +40,7 @@ public class Constants
     public static Color defaultColor = Color.red;
 
     /// <summary>
-    /// Entries hold 0–255 channel values; they are meant to be read through getSotStudioColor,
+    /// Entries hold 0–255 channel values; they are meant to be read through getDotStudioColor,
     /// which scales r, g and b to 0–1.
     /// </summary>
     public static Color[] dotStudioColor = new Color[]
@@ -203,7 +203,7 @@ public class Constants
         "Dots! Last Stand"
     };
 
-    public static Color getSotStudioColor(int index)
+    public static Color getDotStudioColor(int index)
     {
         // Dividing by 255 maps each channel to 0–1, e.g. 166 becomes about 0.651. Alpha is always
         // 1.

@@ -7,14 +7,14 @@ public class DelayedEnabler : MonoBehaviour {
 	// Use this for initialization
     void Awake()
     {
-        float VALUE = 0;
+        float delay = 0;
         // Each object gets its own delay, 0.1 s later than the previous one: 0, 0.1, 0.2 and so
         // on.
         for (int i = 0; i < objects.Length; i++)
         {
             objects[i].SetActive(false);
-            StartCoroutine(enableObject(objects[i], VALUE));
-            VALUE += TIME_DIFFERENCE;
+            StartCoroutine(enableObject(objects[i], delay));
+            delay += TIME_DIFFERENCE;
         }
     }
 

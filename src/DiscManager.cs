@@ -46,8 +46,8 @@ public class DiscManager : MonoBehaviour
                 {
                     // neighbours discFilled
                     // copying neighbours piece color
-                    int v = (i + 2) % 4;
-                    pieColor[i] = _neighbourScript.pieColor[v];
+                    int facingPie = (i + 2) % 4;
+                    pieColor[i] = _neighbourScript.pieColor[facingPie];
                 }
                 else
                 {

@@ -75,8 +75,6 @@ public class DotStudioManager : MonoBehaviour {
 		//turn on volume accoding to what gets stored in PlayerPrefs
 		gameObject.GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("VolumeStatus", 1);
 
-		int isDotStudioActivated = PlayerPrefs.GetInt ("DotStudioSelectedShapeIndex", 0);
-
 		// enable buttons if the donate option is already purchased
 		if (!Pref.isDonationGiven ()) {
 			dotStudioUnlockBtn.SetActive (true);

@@ -101,8 +101,8 @@ public class GridCreator : MonoBehaviour
 	void ColorDisc(){
 		// Colouring starts from any one disc and spreads through neighbours; discs not connected
 		// to it never get queued.
-		GameObject creator = GameObject.FindGameObjectWithTag("Disc");
-		discToColor.Enqueue(creator);
+		GameObject firstDisc = GameObject.FindGameObjectWithTag("Disc");
+		discToColor.Enqueue(firstDisc);
 
 		while(discToColor.Count > 0)
 		{
@@ -117,10 +117,10 @@ public class GridCreator : MonoBehaviour
 		{
 			// Rotation is chosen after colouring, so the board is solvable by turning each disc
 			// back to rotation 0.
-			int pieCount = Random.Range(0,4);
-			disc.transform.eulerAngles = new Vector3(0, 0, pieCount * 90);
+			int quarterTurns = Random.Range(0,4);
+			disc.transform.eulerAngles = new Vector3(0, 0, quarterTurns * 90);
 			DiscManager script = disc.GetComponent<DiscManager>();
-			script.initialRotaion = script.actualRotaion = pieCount;
+			script.initialRotaion = script.actualRotaion = quarterTurns;
 			script.UpdatePieIndex();
 		}
 		// Must run after the scramble, because the star minimum is read from initialRotaion.

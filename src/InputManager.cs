@@ -112,22 +112,22 @@ public class InputManager : MonoBehaviour {
 	/// </summary>
 	public void onBackPressed() {
 		GameObject activePopUp = GameObject.FindGameObjectWithTag ("Popup");
-		bool isGirlUsedForVariableTime = true;
+		bool loadPreviousScene = true;
 		if (Scene.CURRENT_SCENE.Equals ("WorldSelect")) {
 			//load Main Menu
 			Scene.loadLevel("MainMenu");
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if (Scene.CURRENT_SCENE.Equals ("World")) {
 			//load World Select
 			Scene.loadLevel("WorldSelect");
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if (Scene.CURRENT_SCENE.Equals ("PurchaseThankyou")) {
 			//load Main Menu
 			Scene.loadLevel ("MainMenu");
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if (Scene.CURRENT_SCENE.Equals ("DotInfinity")) {
 			Scene.loadLevel ("MainMenu");
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if (Scene.CURRENT_SCENE.Equals ("DotStudio")) {
 			// In Dot Studio an open popup is closed first; otherwise the player returns to
 			// gameplay or to the main menu.
@@ -141,10 +141,10 @@ public class InputManager : MonoBehaviour {
 				}
 			}
 
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if(Scene.CURRENT_SCENE.Equals ("Match22Demo")) {
 			Scene.loadLevel ("MainMenu");
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if (Scene.CURRENT_SCENE.Equals ("MainMenu")) {
 			//exit application
 			Application.Quit();
@@ -165,21 +165,21 @@ public class InputManager : MonoBehaviour {
 				//if there is no open popup, make it instead of the pausing the game manually
 				GameObject.Instantiate (Provider.getPrefab ("PausePopup"), Vector3.zero, Quaternion.identity);
 			}
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if(Scene.CURRENT_SCENE.Equals ("HowToPlay")) {
 			Scene.loadLevel ("MainMenu");
-			isGirlUsedForVariableTime = false;
+			loadPreviousScene = false;
 		} else if (Scene.CURRENT_SCENE.Equals ("Credits")) {
 			// In Credits, back closes an open popup; with none open it falls through to the
 			// previous scene.
 			if (activePopUp != null) {
 				Destroy (activePopUp);
-				isGirlUsedForVariableTime = false;
+				loadPreviousScene = false;
 			}
 		}
 
 		Debug.Log ("Last Scene:" + Scene.PENULTIMATE_SCENE);
-		if (isGirlUsedForVariableTime) {
+		if (loadPreviousScene) {
 			Scene.loadLevel(Scene.PENULTIMATE_SCENE); 
 		}
 	}

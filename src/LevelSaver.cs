@@ -14,31 +14,31 @@ public class LevelSaver : MonoBehaviour {
 
 	void Work(){
 		Debug.Log ("Solving Level:" + counter);
-		BrainOfGame b = GameObject.Find ("Board").GetComponent<BrainOfGame> ();
+		BrainOfGame brain = GameObject.Find ("Board").GetComponent<BrainOfGame> ();
 
 		GameObject saver = GameObject.FindGameObjectWithTag ("Saver");
 		int rows = saver.GetComponent<SaveLevelInformation> ().numOfRows;
 		int column = saver.GetComponent<SaveLevelInformation> ().numOfColumns;
 		int startPos = saver.GetComponent<SaveLevelInformation> ().startingPosition;
 		int blockedLength = saver.GetComponent<SaveLevelInformation> ().blockedNodes.Length;
-		List<int> toSend = new List<int>();
+		List<int> blockedNodes = new List<int>();
 		for (int i = 0; i < blockedLength; i++) {
-			toSend.Add (saver.GetComponent<SaveLevelInformation> ().blockedNodes [i]);
+			blockedNodes.Add (saver.GetComponent<SaveLevelInformation> ().blockedNodes [i]);
 		}
 
 
 
-		string cv = "\"" + rows + "," + column + "," + startPos;
+		string line = "\"" + rows + "," + column + "," + startPos;
 		for (int i = 0; i < blockedLength; i++) {
-			cv += "," + toSend [i].ToString ();
+			line += "," + blockedNodes [i].ToString ();
 		}
-		cv += "\",";
-		masterData += cv + "\n";
+		line += "\",";
+		masterData += line + "\n";
 		counter++;
 		if (counter == 160) {
 			System.IO.File.WriteAllText(@"C:\Users\Fenravel\FindAWayLevel_0.txt", masterData);
             Debug.Log ("Complete");
 		}
-		b.LoadNextLevel ();
+		brain.LoadNextLevel ();
 	}
 }

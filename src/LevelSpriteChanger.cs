@@ -6,7 +6,7 @@ public class LevelSpriteChanger : MonoBehaviour {
     public bool userDefinedStar;
     // Use this for initialization
     void Start () {
-		Whoo ();
+		ApplyUserDefinedSprite ();
 	}
 
     public void SetLevelSprite(int index)
@@ -14,18 +14,18 @@ public class LevelSpriteChanger : MonoBehaviour {
         this.gameObject.GetComponent<SpriteRenderer>().sprite = levels[index];
     }
 
-    public void Whoo()
+    public void ApplyUserDefinedSprite()
     {
-		int worldBodyIndex = GameObject.FindGameObjectWithTag ("Saver").GetComponent<SaveLevelInformation> ().GetWorldNum ();
+		int worldIndex = GameObject.FindGameObjectWithTag ("Saver").GetComponent<SaveLevelInformation> ().GetWorldNum ();
 
 		if (userDefinedStar) {
-			SetLevelSprite (worldBodyIndex);
+			SetLevelSprite (worldIndex);
 		} 
     }
 
-	public void Whoo2()
+	public void ApplyWorldSprite()
 	{
-		int worldBodyIndex = GameObject.FindGameObjectWithTag ("Saver").GetComponent<SaveLevelInformation> ().GetWorldNum ();
-		SetLevelSprite (worldBodyIndex);
+		int worldIndex = GameObject.FindGameObjectWithTag ("Saver").GetComponent<SaveLevelInformation> ().GetWorldNum ();
+		SetLevelSprite (worldIndex);
 	}
 }

@@ -45,7 +45,7 @@ public class MorphUtils : MonoBehaviour
 	}
 
 	//Fade In
-	public static IEnumerator _fadeOut(Transform obj, float fadeSpeed, bool destroyAfterFade=false, bool disableInput = false)
+	public static IEnumerator _fadeIn(Transform obj, float fadeSpeed, bool destroyAfterFade=false, bool disableInput = false)
 	{
 		// Without a SpriteRenderer the coroutine ends at once, and the object is not destroyed
 		// even when destroyAfterFade is set.
@@ -79,7 +79,7 @@ public class MorphUtils : MonoBehaviour
 	}
 	
 	//Fade Out
-	public static IEnumerator _fadeIn(Transform obj, float fadeSpeed, bool destroyAfterFade=false, bool disableInput = false)
+	public static IEnumerator _fadeOut(Transform obj, float fadeSpeed, bool destroyAfterFade=false, bool disableInput = false)
 	{
 		if(obj.GetComponent<SpriteRenderer>()==null)
 		{

@@ -30,15 +30,15 @@ public class RateUs : MonoBehaviour {
 		// The Pos1 offsets are used only with blur, when both texts show. The Pos2 offsets are
 		// used without blur, when only text2 shows.
 		if(generateBlur){
-			GameObject thanksObjText1Registered = Instantiate (text1, new Vector3 (0, text1Pos, -7), transform.rotation)as GameObject;
-			thanksObjText1Registered.transform.parent = transform;
+			GameObject textObj = Instantiate (text1, new Vector3 (0, text1Pos, -7), transform.rotation)as GameObject;
+			textObj.transform.parent = transform;
 
-			thanksObjText1Registered = Instantiate (text2, new Vector3 (0, text2Pos1, -7), transform.rotation)as GameObject;
-			thanksObjText1Registered.transform.parent = transform;
+			textObj = Instantiate (text2, new Vector3 (0, text2Pos1, -7), transform.rotation)as GameObject;
+			textObj.transform.parent = transform;
 		}else {
 			//Text2
-			GameObject thanksObjText2Registered = Instantiate (text2, new Vector3 (0, text2Pos2, -7), transform.rotation)as GameObject;
-			thanksObjText2Registered.transform.parent = transform;
+			GameObject text2Obj = Instantiate (text2, new Vector3 (0, text2Pos2, -7), transform.rotation)as GameObject;
+			text2Obj.transform.parent = transform;
 		}
 	}
 

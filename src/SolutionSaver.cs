@@ -31,9 +31,9 @@ public class SolutionSaver : MonoBehaviour {
         // the start.
         while (true)
         {
-            int t = path.Pop();
-            solution[ctr++] = t;
-            if (t == brainOfGame.startPosition) break;
+            int tile = path.Pop();
+            solution[ctr++] = tile;
+            if (tile == brainOfGame.startPosition) break;
         }
 
         int solLength = solution.Length;
@@ -60,8 +60,8 @@ public class SolutionSaver : MonoBehaviour {
         // The file is written only once, after exactly 160 levels have been collected.
         if (counter == 160)
         {
-            string path2 = "C:\\Users\\devuser\\FindAWaySolution_0.txt";
-            File.WriteAllText(path2, masterData);
+            string filePath = "C:\\Users\\devuser\\FindAWaySolution_0.txt";
+            File.WriteAllText(filePath, masterData);
 
             Debug.Log("Complete");
         }

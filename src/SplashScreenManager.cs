@@ -102,15 +102,15 @@ public class SplashScreenManager : MonoBehaviour
                 container.transform.position + new Vector3(0f, 1f)));
         }
 
-        var tempLogoText = transform.Find("StudioName").gameObject;
-        tempLogoText.SetActive(true);
-        tempLogoText.transform.localScale =
+        var studioName = transform.Find("StudioName").gameObject;
+        studioName.SetActive(true);
+        studioName.transform.localScale =
             isHorizontal ? new Vector3(1.3f, 1.3f, 1f) : Vector3.one * 0.8f;
-        tempLogoText.transform.position =
+        studioName.transform.position =
             isHorizontal ? new Vector3(1.1f, -.5f, 0f) : new Vector3(1f, -.5f, 0f);
-        tempLogoText.transform.SetParent(container.transform);
+        studioName.transform.SetParent(container.transform);
 
-        StartCoroutine(FadeInOut(tempLogoText, fadeInSpeed, 0.0f, 1f));
+        StartCoroutine(FadeInOut(studioName, fadeInSpeed, 0.0f, 1f));
         yield return new WaitForSeconds(2f);
 
         // Loads after a fixed 2 s, whether or not the fade has finished.

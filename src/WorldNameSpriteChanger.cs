@@ -7,8 +7,8 @@ public class WorldNameSpriteChanger : MonoBehaviour
     {
         // Needs an object tagged Saver carrying SaveLevelInformation in the scene, otherwise this
         // throws.
-        GameObject gameObj = GameObject.FindGameObjectWithTag("Saver");
-        int worldNum = gameObj.GetComponent<SaveLevelInformation>().worldNum;
+        GameObject saver = GameObject.FindGameObjectWithTag("Saver");
+        int worldNum = saver.GetComponent<SaveLevelInformation>().worldNum;
         this.gameObject.GetComponent<TextMesh>().text = Constants.worldName[worldNum];
     }
 }

@@ -393,7 +393,7 @@ public class JobTests : GameTest
         OpenLevel(0, 0);
         GameObject player = Find("Player(Clone)");
         Assert.Equal("DotShape_07", player.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal(Constants.getSotStudioColor(7), player.transform.Find("UpConnector").GetComponent<SpriteRenderer>().color);
+        Assert.Equal(Constants.getDotStudioColor(7), player.transform.Find("UpConnector").GetComponent<SpriteRenderer>().color);
         Host.Key(KeyCode.Escape);
         Wait(0.5f);
         Tap("OpenMainMenuG2MM");

@@ -293,7 +293,7 @@ public class RuleTests : GameTest
         Assert.Equal(new[] { 1f, 128f / 255, 0f, 1f }, new[] { orange.r, orange.g, orange.b, orange.a });
         Assert.Equal(0.5f, Color.white.WithAlpha(0.5f).a);
         Assert.Equal(2f, new AnimationCurve(new Keyframe(0, 0), new Keyframe(2, 1)).getDuration());
-        Assert.Equal(166f / 255, Constants.getSotStudioColor(1).r, 4);
+        Assert.Equal(166f / 255, Constants.getDotStudioColor(1).r, 4);
         Assert.Equal(Constants.dotColor[11], Constants.getColorFor(Constants.ColorName.Color12));
         Assert.Equal(0.375f, BoardGenerator.getSizeFactor(2));
         Assert.Equal(1f, EasingProvider.get(Ease.ELASTIC_IN_OUT, 1.2f));

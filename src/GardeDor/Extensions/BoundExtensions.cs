@@ -38,8 +38,8 @@ namespace GardeDor.Extensions
         /// </summary>
         public static Bounds GetMaxBoundsUpdated(this GameObject g)
         {
-            var temp = g.transform.rotation;
-            var temp2 = g.transform.position;
+            var rotation = g.transform.rotation;
+            var position = g.transform.position;
             g.transform.rotation = Quaternion.Euler(0, 0, 0);
             g.transform.position = Vector3.zero;
             var b = new Bounds(g.transform.position, Vector3.zero);
@@ -50,8 +50,8 @@ namespace GardeDor.Extensions
 
             // The position was moved to zero above, so subtracting it changes nothing.
             b.center = b.center - g.transform.position;
-            g.transform.rotation = temp;
-            g.transform.position = temp2;
+            g.transform.rotation = rotation;
+            g.transform.position = position;
             return b;
         }
 

@@ -6,12 +6,11 @@ namespace GardeDor.Extensions
     {
         public static string getFormattedTime(float timeInSec)
         {
-            // Despite the names, this is whole minutes and leftover seconds, e.g. 125.7 gives
-            // "02:05"; fractions are dropped.
-            int timeInMin = ((int) timeInSec) % 60;
-            int timeInHours = ((int) timeInSec) / 60;
+            // Whole minutes and leftover seconds, e.g. 125.7 gives "02:05"; fractions are dropped.
+            int seconds = ((int) timeInSec) % 60;
+            int minutes = ((int) timeInSec) / 60;
 
-            return (getNormalizedInteger(timeInHours, 2) + ":" + getNormalizedInteger(timeInMin, 2));
+            return (getNormalizedInteger(minutes, 2) + ":" + getNormalizedInteger(seconds, 2));
         }
 
         /// <summary>
@@ -20,9 +19,8 @@ namespace GardeDor.Extensions
         /// </summary>
         public static string getNormalizedInteger(int num, int requiredNumOfDigits)
         {
-            int numOfDigits = 0;
+            int numOfDigits = 1;
             int numToCheck = num;
-            numOfDigits = 1;
 
             // Counts decimal digits; 0 counts as one digit.
             while ((numToCheck / 10) != 0)

@@ -13,13 +13,13 @@ namespace GardeDor.Extensions
 
         /// <summary>
         /// Row 0 column 0 is the top-left cell; rows go down and columns go right from gridCenter.
-        /// Despite its name, gapPercent is added as an absolute size.
+        /// The gap is added as an absolute size.
         /// </summary>
         public static Vector3 getPositionInGrid(int row, int column, int rowCount,
-            int columnCount, Vector3 gridCenter, Vector2 itemSize, Vector2 gapPercent)
+            int columnCount, Vector3 gridCenter, Vector2 itemSize, Vector2 gapBetweenItem)
         {
             var origin = gridCenter;
-            var itemSizeWithGap = itemSize + gapPercent;
+            var itemSizeWithGap = itemSize + gapBetweenItem;
             // With integer division, 4 columns of width 1 put the first centre 1.5 left of the
             // centre, and 3 columns put it 1 left.
             origin.x -= (columnCount / 2 - 1) * (itemSizeWithGap.x);
@@ -27,18 +27,18 @@ namespace GardeDor.Extensions
             origin.x -= columnCount % 2 == 0 ? itemSizeWithGap.x / 2f : itemSizeWithGap.x;
             origin.y += rowCount % 2 == 0 ? itemSizeWithGap.y / 2f : itemSizeWithGap.y;
 
-            int handle = 0;
+            int page = 0;
             // Indexes beyond the grid's cell count shift the item sideways by whole screen widths,
             // as in paged grids.
             if ((row * column) >= (rowCount * columnCount))
             {
-                handle = (row * column) / (rowCount * columnCount);
+                page = (row * column) / (rowCount * columnCount);
             }
 
             var screenSize = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, 0)) -
                              Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0));
             Vector3 itemPositionInGrid = origin
-                                         + new Vector3(screenSize.x * handle, 0, 0)
+                                         + new Vector3(screenSize.x * page, 0, 0)
                                          + new Vector3((itemSizeWithGap.x * column), -1 * (itemSizeWithGap.y * row),
                                              0);
             return itemPositionInGrid;
