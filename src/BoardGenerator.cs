@@ -41,9 +41,9 @@ public class BoardGenerator : MonoBehaviour
 						gapBetweenTiles /= 10;
 						levelStateSaver = GameObject.FindGameObjectWithTag ("Saver");
 						worldIndex = levelStateSaver.GetComponent<SaveLevelInformation> ().worldNum;
-						Vector2 bottomLeft = (Vector2)Camera.main.ScreenToWorldPoint (new Vector2 (0, 0));
+						Vector2 bottomLeft = Camera.main.ScreenToWorldPoint (new Vector2 (0, 0));
 						// Only the x of this point is used, to get the visible world width.
-						Vector2 topRight = (Vector2)Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, 0));
+						Vector2 topRight = Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, 0));
 						float levelWidth = topRight.x - bottomLeft.x;
 						//Generate level as per size of screen and offset
 						maxLevelCompletedIndex = levelStateSaver.GetComponent<SaveLevelInformation> ().maxLevelCompleted [worldIndex];
@@ -126,7 +126,7 @@ public class BoardGenerator : MonoBehaviour
 								indexOfTile++;
 								tempPos = (new Vector3 (tileSpawnPosition.x + (tileSize.x + gapBetweenTiles) * i, tempPos.y, 0));
 		
-								tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation) as GameObject;
+								tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
 			                    tempTiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
 				               	// The tag decides which tiles BlockRotator can find later.
 				               	tempTiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
@@ -209,7 +209,7 @@ public class BoardGenerator : MonoBehaviour
 							indexOfTile++;
 							tempPos = (new Vector3 (tileSpawnPosition.x + (tileSize.x + gapBetweenTiles) * i, tempPos.y, 0));
 							
-							tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation) as GameObject;
+							tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
 							tempTiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
 							tempTiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
 							tileLocation [j, i] = tempPos;
@@ -339,7 +339,7 @@ public class BoardGenerator : MonoBehaviour
 					indexOfTile++;
 					tempPos = (new Vector3 (tileSpawnPosition.x + (tileSize.x + gapBetweenTiles) * i, tempPos.y, 0));
 					
-					tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation) as GameObject;
+					tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
 					tempTiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
 					// The tag here ignores destroyTile, so removed tiles still get the "Tile" tag.
 					tempTiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
@@ -400,7 +400,7 @@ private List<int> discToHide = new List<int>();
 	void CreateLevel()
 	{
 		// Uses and then advances genIndex. Calls must happen in order and no more than 160 times.
-		GameObject temp = Instantiate(level,levelLocations[genIndex],transform.rotation) as GameObject;
+		GameObject temp = Instantiate(level,levelLocations[genIndex],transform.rotation);
 		temp.GetComponent<LevelInformation> ().levelNum = genIndex;
 				temp.GetComponent<LevelInformation>().SetLock();
 		temp.transform.name = "Level "+genIndex.ToString();
@@ -413,7 +413,7 @@ private List<int> discToHide = new List<int>();
 	public GameObject GenerateLevel (int index)
 	{
 		// index must lie within levelsObj.
-		GameObject temp =	Instantiate(levelsObj[index],transform.position,transform.rotation) as GameObject;
+		GameObject temp =	Instantiate(levelsObj[index],transform.position,transform.rotation);
 				
 				temp.GetComponent<LevelInformation>().levelNum = index;
 				return temp;

@@ -381,7 +381,7 @@ public class BrainOfGame : MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(playerPlaceSound);
 
-        GameObject ob = Instantiate(playerPrefab, positionMatrix[x, y], transform.rotation) as GameObject;
+        GameObject ob = Instantiate(playerPrefab, positionMatrix[x, y], transform.rotation);
         ob.transform.localScale = new Vector3(BoardGenerator.getSizeFactor(noOfColumns), BoardGenerator.getSizeFactor(noOfColumns), 1);
         ob.GetComponent<PlayerTileInformation>().SetIndex(x * noOfColumns + y);
         ob.GetComponent<PlayerTileInformation>().EnableChild(connectorDirection);

@@ -98,14 +98,14 @@ public class ButtonActions : MonoBehaviour
         else if (myName.Equals("VolumeUi"))
         {
             GameObject.Find("LevelStateSaver").GetComponent<SaveLevelInformation>().toggleUiAudio();
-            ((go.transform.Find("Text"))).GetComponent<TextMesh>().text = "UI - " + (PlayerPrefs.GetFloat("UiVolumeStatus", 1.0f) < 0.5f ? "Off" : "On");
+            go.transform.Find("Text").GetComponent<TextMesh>().text = "UI - " + (PlayerPrefs.GetFloat("UiVolumeStatus", 1.0f) < 0.5f ? "Off" : "On");
             if (GameObject.Find("Volume") != null)
                 GameObject.Find("Volume").GetComponent<SpriteRenderer>().sprite = PlayerPrefs.GetFloat("VolumeStatus", 1.0f) < 1.0f ? Resources.Load<Sprite>("VolumeOff") : Resources.Load<Sprite>("VolumeOn");
         }
         else if (myName.Equals("VolumeMusic"))
         {
             GameObject.Find("LevelStateSaver").GetComponent<SaveLevelInformation>().toggleMusicAudio();
-            ((go.transform.Find("Text"))).GetComponent<TextMesh>().text = "Music - " + (PlayerPrefs.GetFloat("MusciVolumeStatus", 1.0f) < 0.5f ? "Off" : "On");
+            go.transform.Find("Text").GetComponent<TextMesh>().text = "Music - " + (PlayerPrefs.GetFloat("MusciVolumeStatus", 1.0f) < 0.5f ? "Off" : "On");
             if (GameObject.Find("Volume") != null)
                 GameObject.Find("Volume").GetComponent<SpriteRenderer>().sprite = PlayerPrefs.GetFloat("VolumeStatus", 1.0f) < 1.0f ? Resources.Load<Sprite>("VolumeOff") : Resources.Load<Sprite>("VolumeOn");
         }

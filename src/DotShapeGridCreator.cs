@@ -35,7 +35,7 @@ public class DotShapeGridCreator : MonoBehaviour {
                     if (p * 24 + i * ROW + j >= 60)
                         continue;
                     currentsetDotShapePosition = new Vector3(dotShapePosition.x + ((j * (dotShapeSize + gapBetweenDotShape)) + (p*cameraSize.x)), currentsetDotShapePosition.y, 0);
-                    GameObject dotShape = Instantiate(dotShapePrefab, currentsetDotShapePosition, transform.rotation) as GameObject;
+                    GameObject dotShape = Instantiate(dotShapePrefab, currentsetDotShapePosition, transform.rotation);
 
                     dotShape.name = "DotShape " + counter.ToString();
                     // The sprite index follows the counter, so DotShape_00 to DotShape_59 must

@@ -59,8 +59,8 @@ public class DotStudioManager : MonoBehaviour {
 		pageCounter3 = transform.Find ("PageCounter").Find ("3").GetComponent<PageCounterManager> ();
 
 		//get screen size
-		Vector2 min = UnityEngine.Camera.main.ScreenToWorldPoint (new Vector2 (0, 0));
-		Vector2 max = UnityEngine.Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, Screen.height));
+		Vector2 min = Camera.main.ScreenToWorldPoint (new Vector2 (0, 0));
+		Vector2 max = Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, Screen.height));
 
 		// World-space size of the visible area; one page is screenSize.x wide, so page 2 sits at
 		// -2 * screenSize.x on the container.
@@ -177,7 +177,7 @@ public class DotStudioManager : MonoBehaviour {
 
 	private void onClick()
 	{
-		RaycastHit2D hit = Physics2D.Raycast(UnityEngine.Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+		RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 		if (hit.collider != null && hit.transform.tag == "DotShape") {
 			selectDotShape (hit.transform.gameObject); 
 		} else if (hit.collider != null && hit.transform.name == "SaveDotStudio") {

@@ -19,7 +19,7 @@ public class EnableChild : MonoBehaviour {
 		yield return new WaitForSeconds (1f);
 
 		//instantiate object at the same position as the dot to generate fading outintro the background
-		GameObject fadeGo = (GameObject)Instantiate (child, transform.position + new Vector3(0, 0, 10), transform.rotation);
+		GameObject fadeGo = Instantiate (child, transform.position + new Vector3(0, 0, 10), transform.rotation);
 		fadeGo.transform.name = transform.name + "Fade";
 
 		Color currentColor = transform.GetComponent<SpriteRenderer>().color;

@@ -22,7 +22,7 @@ public class FirstTimePlaythrough : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		//create blur screen
-		GameObject blurScreen = (GameObject)Instantiate (blur,new Vector3(0,0,-2), transform.rotation);
+		GameObject blurScreen = Instantiate (blur,new Vector3(0,0,-2), transform.rotation);
 
 		//dialog form button and text will be generated after a certain delay
 		Invoke ("GenerateText", 0f);

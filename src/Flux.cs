@@ -12,7 +12,7 @@ public class Flux : MonoBehaviour {
 	void Start () {
 
 		//get the flux from PlayerPrefs
-		isNightMode = PlayerPrefs.GetInt ("FluxState", 0) == 1 ? true : false;
+		isNightMode = PlayerPrefs.GetInt ("FluxState", 0) == 1;
 		applyFlux ();
 
 	}
@@ -21,7 +21,7 @@ public class Flux : MonoBehaviour {
 	public void applyFlux() {
 		// The pref is read again on every call, so calling this after the pref changes updates the
 		// object.
-		isNightMode = PlayerPrefs.GetInt ("FluxState", 0) == 1 ? true : false;
+		isNightMode = PlayerPrefs.GetInt ("FluxState", 0) == 1;
 
 		if (isNightMode) {
 			Camera.main.GetComponent<Camera> ().backgroundColor = new Color (0.26666668f, 0.26666668f, 0.26666668f, 1.0f);

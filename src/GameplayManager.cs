@@ -12,20 +12,20 @@ public class GameplayManager : MonoBehaviour
     void Start()
     {
         if(levelIndex == -1){
-            GameObject.Find("OpenMatch22").gameObject.SetActive(false);
+            GameObject.Find("OpenMatch22").SetActive(false);
             Instantiate(Resources.Load<GameObject>("Match22Tutorial"),Vector3.zero,Quaternion.identity);
             // Taps are ignored while the tutorial runs.
             discardInput = true;
         }
         else if(levelIndex == 3)
         {
-            GameObject.Find("OpenMatch22").gameObject.SetActive(false);
+            GameObject.Find("OpenMatch22").SetActive(false);
             Instantiate(Resources.Load<GameObject>("Match22Download"), Vector3.zero, Quaternion.identity);
         }
         else
         {
             LoadLevelData();
-            GameObject.Find("OpenMatch22").gameObject.SetActive(true);
+            GameObject.Find("OpenMatch22").SetActive(true);
         }
     }
     void Update()

@@ -61,9 +61,9 @@ public class Generator : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("RateStatus", 0) == 0) {
 				// GameObject.Find returns only active objects, so "RateCard" must start active or
 				// this call throws.
-				GameObject.Find ("RateCard").gameObject.SetActive (true);
+				GameObject.Find ("RateCard").SetActive (true);
 			} else {
-				GameObject.Find ("RateCard").gameObject.SetActive (false);
+				GameObject.Find ("RateCard").SetActive (false);
 			}
 
 		} else if (Scene.CURRENT_SCENE.Equals ("WorldSelect")) {

@@ -14,9 +14,9 @@ public class GetPosition : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Vector2 min = UnityEngine.Camera.main.ScreenToWorldPoint (new Vector2 (0, 0));
+		Vector2 min = Camera.main.ScreenToWorldPoint (new Vector2 (0, 0));
 
-		Vector2 max = UnityEngine.Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, 0));
+		Vector2 max = Camera.main.ScreenToWorldPoint (new Vector2 (Screen.width, 0));
 
 		horizontalScreenSize = max.x - min.x;
 

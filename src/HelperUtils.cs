@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class HelperUtils : MonoBehaviour
 {
-    public HelperUtils()
-    {
-    }
-
     public static Vector2 getGridTopLeftPosition(int rowCount, int columnCount, float size, float gap)
     {
         return getGridTopLeftPosition(ScreenUtils.getScreenCenter(), rowCount, columnCount, size, gap);
@@ -44,9 +40,8 @@ public class HelperUtils : MonoBehaviour
     /// </summary>
     public static string getNormalizedInteger(int num, int requiredNumOfDigits)
     {
-        int numOfDigits = 0;
+        int numOfDigits = 1;
         int temp = num;
-        numOfDigits = 1;
         while (temp / 10 != 0)
         {
             temp /= 10;
@@ -61,6 +56,6 @@ public class HelperUtils : MonoBehaviour
             prefixZero += "0";
         }
 
-        return (prefixZero + num.ToString()).ToString();
+        return prefixZero + num.ToString();
     }
 }

@@ -11,8 +11,8 @@ public class RandomRotatorMatch22 : MonoBehaviour {
 	{
 		// The interval is fixed when InvokeRepeating is set up, so changing this field later has
 		// no effect on timing.
-		rotationIntervalInterval = UnityEngine.Random.Range (0.5f, 3f);
-		rotationSpeed = UnityEngine.Random.Range (2f, 7f);
+		rotationIntervalInterval = Random.Range (0.5f, 3f);
+		rotationSpeed = Random.Range (2f, 7f);
 		// The call is by method name, so renaming ShakeTheObject silently stops the rotation.
 		InvokeRepeating ("ShakeTheObject", 0, rotationIntervalInterval);
 	}

@@ -15,7 +15,7 @@ public class RateUs : MonoBehaviour {
 
 		if(generateBlur){
 			//blur
-			GameObject blurObj = Instantiate (blur, new Vector3 (0, 0, -1), transform.rotation)as GameObject;
+			GameObject blurObj = Instantiate (blur, new Vector3 (0, 0, -1), transform.rotation);
 			// Parenting each spawned piece means destroying this object also removes the prompt.
 			blurObj.transform.parent = transform;
 		}
@@ -30,34 +30,34 @@ public class RateUs : MonoBehaviour {
 		// The Pos1 offsets are used only with blur, when both texts show. The Pos2 offsets are
 		// used without blur, when only text2 shows.
 		if(generateBlur){
-			GameObject textObj = Instantiate (text1, new Vector3 (0, text1Pos, -7), transform.rotation)as GameObject;
+			GameObject textObj = Instantiate (text1, new Vector3 (0, text1Pos, -7), transform.rotation);
 			textObj.transform.parent = transform;
 
-			textObj = Instantiate (text2, new Vector3 (0, text2Pos1, -7), transform.rotation)as GameObject;
+			textObj = Instantiate (text2, new Vector3 (0, text2Pos1, -7), transform.rotation);
 			textObj.transform.parent = transform;
 		}else {
 			//Text2
-			GameObject text2Obj = Instantiate (text2, new Vector3 (0, text2Pos2, -7), transform.rotation)as GameObject;
+			GameObject text2Obj = Instantiate (text2, new Vector3 (0, text2Pos2, -7), transform.rotation);
 			text2Obj.transform.parent = transform;
 		}
 	}
 
 	void GenerateSure () {
 		if(generateBlur){
-			GameObject sureObj = Instantiate (sure, new Vector3 (0, surePos1, -7), transform.rotation)as GameObject;
+			GameObject sureObj = Instantiate (sure, new Vector3 (0, surePos1, -7), transform.rotation);
 			sureObj.transform.parent = transform;
 		}else {
-			GameObject sureObj = Instantiate (sure, new Vector3 (0, surePos2, -7), transform.rotation)as GameObject;
+			GameObject sureObj = Instantiate (sure, new Vector3 (0, surePos2, -7), transform.rotation);
 			sureObj.transform.parent = transform;
 		}
 	}
 
 	void GenerateNo () {
 		if(generateBlur){
-			GameObject notSureObj = Instantiate (notSure, new Vector3 (0, noPos1, -7), transform.rotation)as GameObject;
+			GameObject notSureObj = Instantiate (notSure, new Vector3 (0, noPos1, -7), transform.rotation);
 			notSureObj.transform.parent = transform;
 		}else {
-			GameObject notSureObj = Instantiate (notSure, new Vector3 (0, noPos2, -7), transform.rotation)as GameObject;
+			GameObject notSureObj = Instantiate (notSure, new Vector3 (0, noPos2, -7), transform.rotation);
 			notSureObj.transform.parent = transform;
 		}
 	}

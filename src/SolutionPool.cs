@@ -19,11 +19,6 @@ public partial class SolutionPool {
 
     static string[] world7Solution;
 
-    public SolutionPool()
-    {
-        
-    }
-
     /// <summary>
     /// Returns the parsed solution for a world (0 to 7) and level. Each array entry must hold
     /// comma-separated integers; for example "3,1,2" yields {3, 1, 2}.

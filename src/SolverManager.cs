@@ -57,8 +57,7 @@ public class SolverManager : MonoBehaviour {
 	public void AddSolver()
 	{
 		GameObject stateSaver = GameObject.FindGameObjectWithTag("Saver");
-		bool t = stateSaver.GetComponent<SaveLevelInformation>().CanAddSolver();
-		if(t)
+		if(stateSaver.GetComponent<SaveLevelInformation>().CanAddSolver())
 			ctrSolver++;
 
 		// Every 20 accepted calls earn one solve. For example, the 20th call adds 1 and resets

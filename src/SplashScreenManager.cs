@@ -79,10 +79,8 @@ public class SplashScreenManager : MonoBehaviour
         {
             if (i % 2 == 0)
                 yield return new WaitForSeconds(delayBetweenQuadGeneration);
-            {
-                CreateQuad(index++, quadSize * distanceBetweenQuads * (i / 2) * sign, quadSizeFactor).transform
-                    .SetParent(container.transform);
-            }
+            CreateQuad(index++, quadSize * distanceBetweenQuads * (i / 2) * sign, quadSizeFactor).transform
+                .SetParent(container.transform);
             sign *= -1;
         }
 

@@ -118,7 +118,7 @@ public class SwipeManager : MonoBehaviour
 				if (touchEnded && checkForClick && Input.GetMouseButtonUp(0) && Scene.CURRENT_SCENE == "World")
 				{
 					// A zero-length ray hits the collider that contains the tapped point.
-					RaycastHit2D hit = Physics2D.Raycast((Vector2)(Camera.main.ScreenToWorldPoint(Input.mousePosition)), Vector2.zero);
+					RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 					if(hit.collider!=null)
 					{
 						if(hit.transform.tag.Equals(Tags.LEVEL))

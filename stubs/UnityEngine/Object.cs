@@ -68,7 +68,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
         public Transform transform { get; private set; }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
