@@ -11,7 +11,7 @@ using Xunit;
 public class JobTests : GameTest
 {
     [Fact]
-    public void J1_Start()
+    public void GameStart()
     {
         Launch(1);
         Assert.True(Printed("plays QuadAppear once"));
@@ -33,7 +33,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J2_InteractiveTutorial()
+    public void InteractiveTutorial()
     {
         Launch(1);
         Assert.Equal("0/4", Text("Counter"));
@@ -67,7 +67,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J3_MainMenuAndNavigation()
+    public void MainMenuAndNavigation()
     {
         Launch(2);
         Assert.True(Printed("AudioSource MusicPlayer plays Ambient looped"));
@@ -94,7 +94,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J4_LinksAndSharing()
+    public void LinksAndSharing()
     {
         Launch(2);
         Tap("Share");
@@ -121,7 +121,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J5_NightMode()
+    public void NightMode()
     {
         Launch(2);
         Tap("NightMode");
@@ -156,7 +156,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J6_AudioSettings()
+    public void AudioSettings()
     {
         Launch(2);
         Tap("Volume");
@@ -173,7 +173,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J7_WorldSelect()
+    public void WorldSelect()
     {
         PlayerPrefs.SetInt("World1LevelCompleted", 4);
         Launch(2);
@@ -202,7 +202,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J8_LevelSelect()
+    public void LevelSelect()
     {
         PlayerPrefs.SetInt("World1LevelCompleted", 44);
         Launch(2);
@@ -247,7 +247,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J9_PlayALevel()
+    public void PlayALevel()
     {
         Launch(2);
         OpenLevel(0, 0);
@@ -276,7 +276,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_Hints()
+    public void Hints()
     {
         Launch(2);
         OpenLevel(0, 0);
@@ -295,7 +295,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_OffersAndAdsBetweenLevels()
+    public void OffersAndAdsBetweenLevels()
     {
         PlayerPrefs.SetInt("World1Leve2Completed", 10);
         Launch(2);
@@ -312,7 +312,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_Donations()
+    public void Donations()
     {
         Launch(2);
         Assert.True(Printed("OnInitialized: PASS"));
@@ -339,7 +339,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_EndlessMode()
+    public void EndlessMode()
     {
         Launch(2);
         Tap("DotInfinitySelection");
@@ -363,7 +363,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_ShapeStudio()
+    public void ShapeStudio()
     {
         Launch(2);
         Tap("DotStudio");
@@ -406,7 +406,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_DiscMatchingDemo()
+    public void DiscMatchingDemo()
     {
         Launch(2);
         Tap("MoreGamesInteractive");
@@ -436,7 +436,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J16_InHouseBanner()
+    public void InHouseBanner()
     {
         string[] done = { "RateStatus", "IsGameShared", "IsFbLiked", "IsYouTubeSuscribed", "IsFeedGiven", "DonateStatus" };
         foreach (string key in done.Concat(AppPackages())) PlayerPrefs.SetInt(key, 1);
@@ -458,7 +458,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J17_Analytics()
+    public void Analytics()
     {
         PlayerPrefs.SetInt("World1Leve4Completed", 158);
         Launch(2);
@@ -485,7 +485,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J18_MenuAndPopupAnimation()
+    public void MenuAndPopupAnimation()
     {
         Launch(2, RuntimePlatform.Android, 0.3f);
         Assert.Equal(-6, Find("Feedback").transform.position.y, 3);
@@ -506,7 +506,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J19_AnimationAndLayoutHelpers()
+    public void AnimationAndLayoutHelpers()
     {
         Launch(2);
         Tap("DotStudio");
@@ -533,7 +533,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J20_LevelDataTools()
+    public void LevelDataTools()
     {
         PlayerPrefs.SetInt("DonateStatus", 1);
         PlayerPrefs.SetInt("World1LevelCompleted", 154);
