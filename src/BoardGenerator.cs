@@ -115,7 +115,7 @@ public class BoardGenerator : MonoBehaviour
 					// offset.
 					tileSpawnPosition.y -= offset;
 						
-						tempTiles = new GameObject[noOfRows * noOfColumns];
+						tiles = new GameObject[noOfRows * noOfColumns];
 						int[,] neig = new int[noOfRows, noOfColumns];
 					
 						tileLocation = new Vector3[noOfRows, noOfColumns];
@@ -126,14 +126,14 @@ public class BoardGenerator : MonoBehaviour
 								indexOfTile++;
 								tempPos = (new Vector3 (tileSpawnPosition.x + (tileSize.x + gapBetweenTiles) * i, tempPos.y, 0));
 		
-								tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
-			                    tempTiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
+								tiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
+			                    tiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
 				               	// The tag decides which tiles BlockRotator can find later.
-				               	tempTiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
+				               	tiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
 								tileLocation [j, i] = tempPos;
 								if(blockedTilesIndexes.Contains(indexOfTile))
 								{
-									tempTiles[indexOfTile].GetComponent<TileInfo>().SetTileAsBlocked();
+									tiles[indexOfTile].GetComponent<TileInfo>().SetTileAsBlocked();
 									// A value of -1 means "no usable neighbour". It is used both
 									// for blocked tiles and for positions off the grid edge.
 									neig[j,i] = -1;
@@ -143,9 +143,9 @@ public class BoardGenerator : MonoBehaviour
 									neig[j,i] = indexOfTile;  
 								}
 					
-								tempTiles [indexOfTile].GetComponent<TileInfo> ().SetIndex (indexOfTile);
-								tempTiles [indexOfTile].transform.parent = transform;
-								tempTiles [indexOfTile].transform.localPosition = tempPos;
+								tiles [indexOfTile].GetComponent<TileInfo> ().SetIndex (indexOfTile);
+								tiles [indexOfTile].transform.parent = transform;
+								tiles [indexOfTile].transform.localPosition = tempPos;
 							}
 						}
 					
@@ -165,7 +165,7 @@ public class BoardGenerator : MonoBehaviour
 								right = j==noOfColumns-1?-1:neig[i,j+1];
 								// i*noOfColumns+j matches the row-major indexOfTile used when the
 								// tiles were made.
-								tempTiles[i*noOfColumns+j].GetComponent<TileInfo>().InitializeNeighbours(top,bottom,left,right);
+								tiles[i*noOfColumns+j].GetComponent<TileInfo>().InitializeNeighbours(top,bottom,left,right);
 								brain.FillNeighbourArray(i*noOfColumns+j,top,bottom,left,right);
 							}
 						}
@@ -198,7 +198,7 @@ public class BoardGenerator : MonoBehaviour
 					tileSpawnPosition.x *= -1;
 					tileSpawnPosition.y -= offset;
 					
-					tempTiles = new GameObject[noOfRows * noOfColumns];
+					tiles = new GameObject[noOfRows * noOfColumns];
 					int[,] neig = new int[noOfRows, noOfColumns];
 					
 					tileLocation = new Vector3[noOfRows, noOfColumns];
@@ -209,13 +209,13 @@ public class BoardGenerator : MonoBehaviour
 							indexOfTile++;
 							tempPos = (new Vector3 (tileSpawnPosition.x + (tileSize.x + gapBetweenTiles) * i, tempPos.y, 0));
 							
-							tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
-							tempTiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
-							tempTiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
+							tiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
+							tiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
+							tiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
 							tileLocation [j, i] = tempPos;
 							if(blockedTilesIndexes.Contains(indexOfTile))
 							{
-								tempTiles[indexOfTile].GetComponent<TileInfo>().SetTileAsBlocked();
+								tiles[indexOfTile].GetComponent<TileInfo>().SetTileAsBlocked();
 								neig[j,i] = -1;
 							}
 							else
@@ -223,9 +223,9 @@ public class BoardGenerator : MonoBehaviour
 								neig[j,i] = indexOfTile;  
 							}
 							
-							tempTiles [indexOfTile].GetComponent<TileInfo> ().SetIndex (indexOfTile);
-							tempTiles [indexOfTile].transform.parent = transform;
-							tempTiles [indexOfTile].transform.localPosition = tempPos;
+							tiles [indexOfTile].GetComponent<TileInfo> ().SetIndex (indexOfTile);
+							tiles [indexOfTile].transform.parent = transform;
+							tiles [indexOfTile].transform.localPosition = tempPos;
 						}
 					}
 					
@@ -241,7 +241,7 @@ public class BoardGenerator : MonoBehaviour
 							bottom = i==noOfRows-1?-1:neig[i+1,j];
 							left = j==0?-1:neig[i,j-1];
 							right = j==noOfColumns-1?-1:neig[i,j+1];
-							tempTiles[i*noOfColumns+j].GetComponent<TileInfo>().InitializeNeighbours(top,bottom,left,right);
+							tiles[i*noOfColumns+j].GetComponent<TileInfo>().InitializeNeighbours(top,bottom,left,right);
 							brain.FillNeighbourArray(i*noOfColumns+j,top,bottom,left,right);
 						}
 					}
@@ -328,7 +328,7 @@ public class BoardGenerator : MonoBehaviour
 			tileSpawnPosition.x *= -1;
 			tileSpawnPosition.y -= offset;
 			
-			tempTiles = new GameObject[noOfRows * noOfColumns];
+			tiles = new GameObject[noOfRows * noOfColumns];
 			int[,] neig = new int[noOfRows, noOfColumns];
 			
 			tileLocation = new Vector3[noOfRows, noOfColumns];
@@ -339,16 +339,16 @@ public class BoardGenerator : MonoBehaviour
 					indexOfTile++;
 					tempPos = (new Vector3 (tileSpawnPosition.x + (tileSize.x + gapBetweenTiles) * i, tempPos.y, 0));
 					
-					tempTiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
-					tempTiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
+					tiles [indexOfTile] = Instantiate (tilePrefab, tempPos, transform.rotation);
+					tiles[indexOfTile].transform.localScale = new Vector3(getSizeFactor(noOfColumns) * diminshFactor, getSizeFactor(noOfColumns) * diminshFactor, 1);
 					// The tag here ignores destroyTile, so removed tiles still get the "Tile" tag.
-					tempTiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
+					tiles[indexOfTile].tag = blockedTilesIndexes.Contains(indexOfTile)?"BlockedTile":"Tile";
 					tileLocation [j, i] = tempPos;
 					if(blockedTilesIndexes.Contains(indexOfTile)||destroyTile.Contains(indexOfTile))
 					{
-						tempTiles[indexOfTile].GetComponent<TileInfo>().SetTileAsBlocked();
+						tiles[indexOfTile].GetComponent<TileInfo>().SetTileAsBlocked();
 						if(destroyTile.Contains(indexOfTile))
-							tempTiles[indexOfTile].SetActive(false);
+							tiles[indexOfTile].SetActive(false);
 						neig[j,i] = -1;
 					}
 					else
@@ -356,9 +356,9 @@ public class BoardGenerator : MonoBehaviour
 						neig[j,i] = indexOfTile;  
 					}
 					
-					tempTiles [indexOfTile].GetComponent<TileInfo> ().SetIndex (indexOfTile);
-					tempTiles [indexOfTile].transform.parent = transform;
-					tempTiles [indexOfTile].transform.localPosition = tempPos;
+					tiles [indexOfTile].GetComponent<TileInfo> ().SetIndex (indexOfTile);
+					tiles [indexOfTile].transform.parent = transform;
+					tiles [indexOfTile].transform.localPosition = tempPos;
 				}
 			}
 			
@@ -374,7 +374,7 @@ public class BoardGenerator : MonoBehaviour
 					bottom = i==noOfRows-1?-1:neig[i+1,j];
 					left = j==0?-1:neig[i,j-1];
 					right = j==noOfColumns-1?-1:neig[i,j+1];
-					tempTiles[i*noOfColumns+j].GetComponent<TileInfo>().InitializeNeighbours(top,bottom,left,right);
+					tiles[i*noOfColumns+j].GetComponent<TileInfo>().InitializeNeighbours(top,bottom,left,right);
 					brain.FillNeighbourArray(i*noOfColumns+j,top,bottom,left,right);
 				}
 			}
@@ -387,8 +387,8 @@ public class BoardGenerator : MonoBehaviour
 			{
 				if(discToHide.Contains(i))
 				{
-					tempTiles[i].SetActive(false);
-					hiddenTile.Add(tempTiles[i]);
+					tiles[i].SetActive(false);
+					hiddenTile.Add(tiles[i]);
 				}
 			}
 		}
@@ -507,11 +507,11 @@ private static float getGapBetweenTiles(int columnCount)
 	/// </summary>
 	public void hideTileAt(int index)
 	{
-		tempTiles[index].SetActive(false);
+		tiles[index].SetActive(false);
 	}
 	public void showTileAt(int index)
 	{
-		tempTiles[index].SetActive(true);
+		tiles[index].SetActive(true);
 	}
-	private GameObject[] tempTiles;
+	private GameObject[] tiles;
 }

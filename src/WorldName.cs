@@ -8,9 +8,8 @@ public class WorldName : MonoBehaviour
         // The parent's name must have the world index as its second space-separated word, or
         // parsing throws.
         int worldIndex = int.Parse(transform.parent.name.Split(' ')[1]);
-        var tempWorldName = Constants.worldName[worldIndex];
-        var subStrings = tempWorldName.Split(' ');
-        var tempString = string.Empty;
+        var subStrings = Constants.worldName[worldIndex].Split(' ');
+        var wrappedName = string.Empty;
         var maximumLenght = 10;
         var lineCount = 0;
 
@@ -21,16 +20,16 @@ public class WorldName : MonoBehaviour
             if (lineCount + subStrings[i].Length > maximumLenght)
             {
                 lineCount = subStrings[i].Length;
-                tempString += "\n" + subStrings[i];
+                wrappedName += "\n" + subStrings[i];
             }
             else
             {
-                tempString += " " + subStrings[i];
+                wrappedName += " " + subStrings[i];
                 lineCount += subStrings[i].Length + 1;
             }
         }
 
-        this.gameObject.GetComponent<TextMesh>().text = tempString;
+        this.gameObject.GetComponent<TextMesh>().text = wrappedName;
 
         // Worlds with index 4 and above show the lock instead of the percentage until a donation
         // is recorded.
